@@ -15,6 +15,7 @@ namespace AnalyzerApp
         /// </summary>
         internal enum ExitStatusOptions : int
         {
+            RefusedToInitialize = -3,
             InvalidPaths = -2,
             InvalidFlags = -1,
             Success = 0,

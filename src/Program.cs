@@ -108,7 +108,8 @@ namespace AnalyzerApp
             {
                 Utilities.DisplayException(e);
                 // After showing the exception, the process is terminated immediately.
-                WindowsFunction.TerminateProcess(Process.GetCurrentProcess().Handle, 0);
+                WindowsFunction.TerminateProcess(Process.GetCurrentProcess().Handle,
+                                                (int)AnalyzerAppForm.ExitStatusOptions.RefusedToInitialize);
             }
 
             return (int)AnalyzerAppForm.ExitStatusOptions.RefusedToInitialize;
