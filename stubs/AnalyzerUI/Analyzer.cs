@@ -35,7 +35,7 @@ namespace AnalyzerUI
     public class AnalyzerSettings
     {
         public bool CacheSequenceFiles;
-        public List<string> RecentProjects = new List<string>();
+        [XmlArrayItem("Project")] public List<string> RecentProjects = new List<string>();
         public List<Rule> Rules;
     }
 
@@ -44,9 +44,9 @@ namespace AnalyzerUI
     {
         private static readonly XmlSerializer sSerializer = new XmlSerializer(typeof(Project));
 
-        public List<string> Entries = new List<string>();
+        [XmlArrayItem("Entry")] public List<string> Entries = new List<string>();
         public bool IncludeSubdirectories;
-        public List<string> DisabledRuleIds = new List<string>();
+        [XmlArrayItem("RuleId")] public List<string> DisabledRuleIds = new List<string>();
         public List<AnalyzerMessage> Messages = new List<AnalyzerMessage>();
 
         [XmlIgnore] public string FilePath;

@@ -23,6 +23,7 @@ namespace AnalyzerUI
         private Queue<string> mPendingFiles = new Queue<string>();
         private int mFileCount;
         private Severity mLastSeverity = Severity.Information;
+        private ProjectFilesControl mFilesControl;
         private ProjectMessagesControl mMessagesControl;
         private ToolStripMenuItem mFileMenu;
         private ToolStripSeparator mRecentStart;
@@ -44,7 +45,17 @@ namespace AnalyzerUI
         public event EventHandler MessageUpdateTimerTick;
 
         public ProjectAnalysisSummaryControl AnalysisSummaryControl { get; set; }
-        public ProjectFilesControl FilesControl { get; set; }
+
+        public ProjectFilesControl FilesControl
+        {
+            get { return mFilesControl; }
+            set
+            {
+                mFilesControl = value;
+                value.Modified += (sender, e) => StatusUpdated?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
         public ProjectOptionsControl OptionsControl { get; set; }
         public ProjectRulesControl RulesControl { get; set; }
 
@@ -161,6 +172,7 @@ namespace AnalyzerUI
         {
             try
             {
+                path = Path.GetFullPath(path);
                 if (CloseProject())
                 {
                     Project project = Project.Load(path);
