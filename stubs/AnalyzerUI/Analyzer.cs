@@ -101,9 +101,6 @@ namespace AnalyzerUI
             else
             {
                 Settings = new AnalyzerSettings();
-            }
-            if (Settings.Rules == null)
-            {
                 Settings.Rules = new List<Rule>
                 {
                     new Rule { Id = "TODO_LEFT", Name = "Unfinished work marked TODO", Severity = Severity.Warning, Expression = @"\bTODO\b" },

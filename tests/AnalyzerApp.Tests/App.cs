@@ -101,7 +101,7 @@ namespace AnalyzerApp.Tests
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.Elapsed.TotalSeconds < 20, "timed out");
+                Assert.True(watch.Elapsed.TotalSeconds < 20, "timed out ");
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
