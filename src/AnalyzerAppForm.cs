@@ -441,7 +441,7 @@ namespace AnalyzerApp
         /// </summary>
         public void GotoAnalyzerMessageLocations(Locations locations)
         {
-            string SeqEditPath = Utilities.Engine.GetTestStandPath(TestStandPaths.TestStandPathConstants_SubdirectoryPath_BinaryPath) + "\\SeqEdit.exe";
+            string SeqEditPath = Path.Combine(Utilities.Engine.GetTestStandPath(TestStandPaths.TestStandPathConstants_SubdirectoryPath_BinaryPath), "SeqEdit.exe");
             if (!File.Exists(SeqEditPath))
             {
                 string Prefix = Utilities.LocalizeString("SEQEDIT_NOT_FOUND", "TESTSTAND_ANALYZER_APP");

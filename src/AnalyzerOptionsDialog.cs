@@ -39,6 +39,19 @@ namespace AnalyzerApp
             Utilities.DisplayHelpTopic(TSHelpManager.HelpIDs.TSAnalyzerApp_OptionsDialog);
         }
 
+        /// <summary>
+        /// Mono raises no HelpRequested for F1, so the key raises it here.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F1)
+            {
+                OnHelpRequested(new HelpEventArgs(MousePosition));
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

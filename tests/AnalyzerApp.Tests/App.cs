@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using AnalyzerUI;
 using Xunit;
@@ -38,6 +39,7 @@ namespace AnalyzerApp.Tests
         public static App Run(string[] args, Action<App> whenShown)
         {
             var app = new App();
+            Exception failure = null;
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
@@ -50,7 +52,18 @@ namespace AnalyzerApp.Tests
                 app.Form.Initialize(args);
                 if (whenShown != null)
                 {
-                    app.Form.Shown += (sender, e) => { whenShown(app); app.Form.Close(); };
+                    app.Form.Shown += (sender, e) =>
+                    {
+                        try
+                        {
+                            whenShown(app);
+                        }
+                        catch (Exception exception)
+                        {
+                            failure = exception;
+                        }
+                        app.Form.Close();
+                    };
                 }
                 timer.Start();
                 Application.Run(app.Form);
@@ -60,6 +73,10 @@ namespace AnalyzerApp.Tests
             {
                 timer.Dispose();
                 Console.SetOut(console);
+            }
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
             }
             app.Code = (int)app.Form.ExitCode;
             app.Output = output.ToString();

@@ -85,7 +85,7 @@ namespace AnalyzerApp.Tests
             });
             Assert.Contains("&File", texts);
             Assert.Contains("Summary", texts);
-            Assert.Empty(texts.Where(text => Regex.IsMatch(text, "^[A-Z]+_[A-Z_]+$")));
+            Assert.DoesNotContain(texts, text => Regex.IsMatch(text, "^[A-Z]+_[A-Z_]+$"));
         }
     }
 }
