@@ -95,10 +95,13 @@ namespace AnalyzerApp.Tests
             Assert.Contains("<Message Severity=\"Warning\" RuleId=\"R7\" File=\"f.seq\" Line=\"4\">old</Message>", File.ReadAllText("out.xml"));
 
             App.Run("p.anproj", "/Report", "/Close");
+            Assert.Matches(@"^p_AnalysisReport-\d{4}-\d\d-\d\d-\d\d-\d\d-\d\d\.xml$", Path.GetFileName(Directory.GetFiles(folder, "p_AnalysisReport-*").Single()));
+            for (int second = 0; second < 10; second++)
+            {
+                File.WriteAllText(Path.Combine(folder, "p_AnalysisReport-" + DateTime.Now.AddSeconds(second).ToString("yyyy-MM-dd-HH-mm-ss") + ".xml"), "");
+            }
             App.Run("p.anproj", "/Report", "/Close");
-            string[] reports = Directory.GetFiles(folder, "p_AnalysisReport-*.xml").Select(Path.GetFileName).OrderBy(name => name.Length).ToArray();
-            Assert.Matches(@"^p_AnalysisReport-\d{4}-\d\d-\d\d-\d\d-\d\d-\d\d\.xml$", reports[0]);
-            Assert.Contains(reports[0].Replace(".xml", "_2.xml"), reports);
+            Assert.Contains("RuleId=\"R7\"", File.ReadAllText(Directory.GetFiles(folder, "p_AnalysisReport-*_2.xml").Single()));
         }
 
         [Fact]

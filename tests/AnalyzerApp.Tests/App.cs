@@ -112,6 +112,12 @@ namespace AnalyzerApp.Tests
             return (T)typeof(AnalyzerAppForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
+        /// <summary>The list that a tab's control shows.</summary>
+        public static ListView List(Control control)
+        {
+            return control.Controls.OfType<ListView>().Single();
+        }
+
         /// <summary>Lets the window work until the condition holds.</summary>
         public static void WaitFor(Func<bool> condition)
         {

@@ -20,11 +20,6 @@ namespace AnalyzerApp.Tests
             return Path.Combine(folder, "p.anproj");
         }
 
-        private static ListView List(Control control)
-        {
-            return control.Controls.OfType<ListView>().Single();
-        }
-
         [Fact]
         public void AProjectOnTheCommandLineOpensRelativeToTheCurrentFolder()
         {
@@ -35,7 +30,7 @@ namespace AnalyzerApp.Tests
             App.Run(new[] { "p.anproj" }, app =>
             {
                 title = app.Form.Text;
-                entries = List(app.Field<ProjectFilesControl>("mProjectFilesControl")).Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+                entries = App.List(app.Field<ProjectFilesControl>("mProjectFilesControl")).Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
             });
             Assert.EndsWith("- p.anproj", title);
             Assert.Equal(new[] { Path.Combine(folder, "a.seq"), Path.Combine(folder, "sub", "b.seq") }, entries);

@@ -16,11 +16,6 @@ namespace AnalyzerApp.Tests
             Environment.CurrentDirectory = App.NewFolder("err.seq", "C:\\x\n", "p.anproj", "<Project><Entries><Entry>err.seq</Entry></Entries>" + projectBody + "</Project>");
         }
 
-        private static ListView List(Control control)
-        {
-            return control.Controls.OfType<ListView>().Single();
-        }
-
         [Fact]
         public void ARenamedRuleStaysOffUnderItsNewId()
         {
@@ -33,7 +28,7 @@ namespace AnalyzerApp.Tests
                     ((Button)dialog.AcceptButton).PerformClick();
                 };
                 app.Field<ToolStripMenuItem>("mRulesEditorMenuItem").PerformClick();
-                ListViewItem rule = List(app.Field<ProjectRulesControl>("mProjectRulesControl")).Items[1];
+                ListViewItem rule = App.List(app.Field<ProjectRulesControl>("mProjectRulesControl")).Items[1];
                 Assert.Equal("ABS", rule.Text);
                 Assert.False(rule.Checked);
                 Assert.EndsWith("*", app.Form.Text);
@@ -91,11 +86,11 @@ namespace AnalyzerApp.Tests
             App.Run(new[] { "p.anproj" }, app =>
             {
                 app.Field<TabControl>("mTabControl").SelectedTab = app.Field<TabPage>("mMessagesTabPage");
-                ListView messages = List(app.Field<ProjectMessagesControl>("mProjectMessagesControl"));
+                ListView messages = App.List(app.Field<ProjectMessagesControl>("mProjectMessagesControl"));
                 messages.Items[0].Selected = true;
                 messages.ContextMenuStrip.Items[0].PerformClick();
                 Assert.Same(app.Field<TabPage>("mRulesTabPage"), app.Field<TabControl>("mTabControl").SelectedTab);
-                Assert.True(List(app.Field<ProjectRulesControl>("mProjectRulesControl")).Items[1].Selected);
+                Assert.True(App.List(app.Field<ProjectRulesControl>("mProjectRulesControl")).Items[1].Selected);
 
                 messages.ContextMenuStrip.Items[1].PerformClick();
                 Assert.Empty(app.Manager.Project.Messages);
