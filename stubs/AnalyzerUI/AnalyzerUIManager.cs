@@ -180,12 +180,12 @@ namespace AnalyzerUI
                     SetProject(project);
                 }
             }
-            catch (Exception e) when (showErrors)
+            catch (Exception e)
             {
-                Utilities.DisplayException(e);
-            }
-            catch (Exception)
-            {
+                if (showErrors)
+                {
+                    Utilities.DisplayException(e);
+                }
             }
             EndOpenProject?.Invoke(this, EventArgs.Empty);
         }
@@ -229,12 +229,11 @@ namespace AnalyzerUI
 
         private bool SaveOrReport()
         {
-            string path = mProject.FilePath;
             if (SaveProjectNoDialogs())
             {
                 return true;
             }
-            Utilities.ShowMessageBox(Utilities.LocalizeString("CANNOT_WRITE_PROJECT").Replace("%1", path), MessageBoxIcon.Error);
+            Utilities.ShowMessageBox(Utilities.LocalizeString("CANNOT_WRITE_PROJECT").Replace("%1", mProject.FilePath), MessageBoxIcon.Error);
             return false;
         }
 
@@ -280,7 +279,10 @@ namespace AnalyzerUI
             List<string> recent = Utilities.Analyzer.Settings.RecentProjects;
             recent.Remove(path);
             recent.Insert(0, path);
-            recent.RemoveRange(Math.Min(recent.Count, MaxRecentProjects), recent.Count - Math.Min(recent.Count, MaxRecentProjects));
+            if (recent.Count > MaxRecentProjects)
+            {
+                recent.RemoveRange(MaxRecentProjects, recent.Count - MaxRecentProjects);
+            }
             Utilities.Analyzer.SaveSettings();
             FillRecentProjects();
         }

@@ -126,7 +126,7 @@ namespace AnalyzerUI
             }
         }
 
-        internal void AddEntries(IEnumerable<string> paths)
+        private void AddEntries(IEnumerable<string> paths)
         {
             var added = paths.Where(path => !mProject.Entries.Contains(path)).ToList();
             if (added.Count > 0)
@@ -349,7 +349,7 @@ namespace AnalyzerUI
             }) { Tag = message }).ToArray());
         }
 
-        internal void DeleteSelected()
+        private void DeleteSelected()
         {
             var selected = Selected.ToList();
             if (selected.Count > 0)

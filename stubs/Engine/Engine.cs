@@ -21,12 +21,6 @@ namespace NationalInstruments.TestStand.Interop.API
 
     public class SequenceFile
     {
-        internal SequenceFile(string path)
-        {
-            Path = path;
-        }
-
-        public string Path { get; }
     }
 
     public class StationOptions
@@ -73,7 +67,7 @@ namespace NationalInstruments.TestStand.Interop.API
             {
                 throw new COMException("The file '" + path + "' does not exist.");
             }
-            return new SequenceFile(path);
+            return new SequenceFile();
         }
 
         public void ReleaseSequenceFileEx(SequenceFile sequenceFile, int unloadOptions)
