@@ -582,13 +582,14 @@ namespace AnalyzerApp
             try
             {
                 // Messages are cleared before saving, so the saved project no longer contains
-                // them.
-                if (mOptions.ClearMessagesOnSave)
+                // them. A read-only project keeps them, and its save still runs (it ends the step)
+                // but counts as failed.
+                if (mOptions.ClearMessagesOnSave && !saveFailed)
                 {
                     mAnalyzerManager.ClearMessages();
                 }
 
-                saveFailed = !mAnalyzerManager.SaveProjectNoDialogs();
+                saveFailed = !mAnalyzerManager.SaveProjectNoDialogs() || saveFailed;
             }
             catch (Exception)
             {
