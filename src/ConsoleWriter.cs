@@ -41,9 +41,17 @@ namespace AnalyzerApp
 
         public static void Write(String toWrite)
         {
-            // Each message goes to both the stream opened above and System.Console.
-            instance.stdOut.Write(toWrite);
-            System.Console.Write(toWrite);
+            // A redirected output gets the stream opened above; else System.Console, which writes to
+            // the attached console. The stream is read first, so the console is attached by then.
+            StreamWriter stdOut = instance.stdOut;
+            if (Console.IsOutputRedirected)
+            {
+                stdOut.Write(toWrite);
+            }
+            else
+            {
+                System.Console.Write(toWrite);
+            }
         }
 
         public static void WriteLine(String toWrite)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text;
 using System.Windows.Forms;
 using AnalyzerUI;
 using Xunit;
@@ -20,6 +21,9 @@ namespace AnalyzerApp.Tests
         public static readonly string SettingsFile = Path.Combine(Folder, "AnalyzerSettings.xml");
         private static readonly FieldInfo sBoxText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
                                                                         .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly FieldInfo sStdOut = typeof(ConsoleWriter).GetField("stdOut", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly object sConsoleWriter = typeof(ConsoleWriter).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)
+                                                                              .GetValue(null);
 
         public int Code;
         public string Output;
@@ -43,6 +47,9 @@ namespace AnalyzerApp.Tests
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
+            // A redirected output is written to the program's own stream: that is caught too.
+            var written = new MemoryStream();
+            sStdOut.SetValue(sConsoleWriter, new StreamWriter(written) { AutoFlush = true });
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) => app.AnswerDialogs();
             try
@@ -79,7 +86,7 @@ namespace AnalyzerApp.Tests
                 ExceptionDispatchInfo.Capture(failure).Throw();
             }
             app.Code = (int)app.Form.ExitCode;
-            app.Output = output.ToString();
+            app.Output = output.ToString() + Encoding.UTF8.GetString(written.ToArray());
             return app;
         }
 
