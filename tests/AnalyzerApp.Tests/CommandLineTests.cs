@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -59,6 +60,19 @@ namespace AnalyzerApp.Tests
             App app = App.Run("/Close");
             Assert.Equal(0, app.Code);
             Assert.DoesNotContain("Usage", app.Output);
+        }
+
+        [Fact]
+        public void TheProgramsOwnStartEndsInTheLicenceRefusalWithItsExitCode()
+        {
+            var start = new ProcessStartInfo("mono", "AnalyzerApp.exe /Close") { WorkingDirectory = App.Folder, UseShellExecute = false };
+            using (Process program = Process.Start(start))
+            using (Process answer = Process.Start("xdotool", "search --sync --name \"^Sequence Analyzer$\" key --window %1 Return"))
+            {
+                Assert.True(answer.WaitForExit(20000), "no licence box");
+                Assert.True(program.WaitForExit(20000));
+                Assert.Equal(-3, (sbyte)program.ExitCode);
+            }
         }
 
         [Fact]
