@@ -63,10 +63,10 @@ namespace AnalyzerApp
                 }
                 catch (COMException ex)
                 {
-                    const int isWarning = -17902;
+                    const int warningCode = -17902;
                     // That code is ignored only in command-line mode. In UI mode, and for every
                     // other code, the exception is rethrown.
-                    if (ex.ErrorCode != isWarning || !isCommandLine)
+                    if (ex.ErrorCode != warningCode || !isCommandLine)
                     {
                         throw ex;
                     }
