@@ -736,7 +736,6 @@ namespace AnalyzerApp
             if (options.ProjectFilePath != null)
             {
                 var projectDirectory = Path.GetDirectoryName(options.ProjectFilePath);
-                const string sep = "-";
                 const string numberFormat = "00.##";
                 DateTime now = DateTime.Now;
                 var year = now.Year.ToString();
@@ -745,13 +744,14 @@ namespace AnalyzerApp
                 var hour = now.Hour.ToString(numberFormat);
                 var minute = now.Minute.ToString(numberFormat);
                 var second = now.Second.ToString(numberFormat);
-                var dateTime = sep + year + sep + month + sep + day + sep + hour + sep;
-                dateTime += minute + sep + second;
+                var dateTime = DateTimeSeparator + year + DateTimeSeparator + month + DateTimeSeparator + day +
+                               DateTimeSeparator + hour + DateTimeSeparator;
+                dateTime += minute + DateTimeSeparator + second;
 
                 var projFile = Path.GetFileNameWithoutExtension(options.ProjectFilePath);
-                const string analysis = "_";
+                const string reportIndicatorPrefix = "_";
                 var prefixWithoutExtension = projectDirectory + Path.DirectorySeparatorChar +
-                                        projFile + analysis + ReportIndicator + dateTime;
+                                        projFile + reportIndicatorPrefix + ReportIndicator + dateTime;
 
                 return GetFileNameDuplicateSafe(prefixWithoutExtension, ReportExtension);
             }
@@ -774,7 +774,7 @@ namespace AnalyzerApp
             string withNumber = null;
             while (!found)
             {
-                withNumber = prefixWithoutExtension + "_" + (number).ToString() + extension;
+                withNumber = prefixWithoutExtension + UIDAppendPrefix + number.ToString() + extension;
                 if (!File.Exists(withNumber))
                 {
                     found = true;
