@@ -325,8 +325,7 @@ namespace AnalyzerUI
                 ? Directory.GetFiles(entry, "*", mProject.IncludeSubdirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly)
                 : new[] { entry }));
             mFileCount = mPendingFiles.Count;
-            mProject.Messages.Clear();
-            MessagesControl?.Bind(mProject);
+            ClearMessages();
             IsAnalyzing = true;
             IsStopPending = false;
             BeginAnalysis?.Invoke(this, EventArgs.Empty);
