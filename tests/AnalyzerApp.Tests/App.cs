@@ -44,10 +44,7 @@ namespace AnalyzerApp.Tests
         {
             var app = new App();
             Exception failure = null;
-            TextWriter console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            // A redirected output is written to the program's own stream: that is caught too.
+            // The test host's output is redirected, so the program writes to its own stream: that is caught.
             var written = new MemoryStream();
             sStdOut.SetValue(sConsoleWriter, new StreamWriter(written) { AutoFlush = true });
             var timer = new Timer { Interval = 50 };
@@ -79,14 +76,13 @@ namespace AnalyzerApp.Tests
             finally
             {
                 timer.Dispose();
-                Console.SetOut(console);
             }
             if (failure != null)
             {
                 ExceptionDispatchInfo.Capture(failure).Throw();
             }
             app.Code = (int)app.Form.ExitCode;
-            app.Output = output.ToString() + Encoding.UTF8.GetString(written.ToArray());
+            app.Output = Encoding.UTF8.GetString(written.ToArray());
             return app;
         }
 
